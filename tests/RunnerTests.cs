@@ -18,7 +18,7 @@ public class RunnerTests
 			.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0) });
 	}
 	
-	/// <summary>Drags the control 50 px up and returns how far the form scrolled.</summary>
+	/// <summary>Drags the control up by the given pixels and returns how far the form scrolled.</summary>
 	static int Drag(Form form, string name, int up = 50)
 	{
 		Control control = form.Controls.Find(name, true)[0];
